@@ -1,0 +1,15 @@
+using UnityEngine;
+
+[System.Serializable]
+[RequireComponent(typeof(CharacterController))]
+public class @Exit : MonoBehaviour {
+
+	/// <summary>
+	/// Reads the "Escape" button, which must be defined in the Input Manager.
+	/// </summary>
+	public virtual void FixedUpdate () 
+	{
+		if ( Input.GetButtonDown("Escape") )
+			Application.Quit();
+	}
+}
