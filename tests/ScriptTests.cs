@@ -98,17 +98,18 @@ public class ScriptTests
 	[Fact]
 	public void Title_loads_level_1_on_Enter_and_quits_on_Escape()
 	{
+		// Frames of 5 ms, shorter than the fixed step of 0.02 s, run no FixedUpdate.
 		new GameObject().AddComponent<Title>();
-		Engine.Frame(0.02f);
+		Engine.Frame(0.005f);
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.False(Engine.quitCalled);
 		Engine.Press(KeyCode.Return);
-		Engine.Frame(0.02f);
+		Engine.Frame(0.005f);
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.False(Engine.quitCalled);
 		new GameObject().AddComponent<Title>();
 		Engine.Press(KeyCode.Escape);
-		Engine.Frame(0.02f);
+		Engine.Frame(0.005f);
 		Assert.True(Engine.quitCalled);
 	}
 
@@ -120,7 +121,8 @@ public class ScriptTests
 		Engine.Frame(0.02f);
 		Assert.False(Engine.quitCalled);
 		Engine.Press(KeyCode.Escape);
-		Engine.Frame(0.02f);
+		// Passes no fixed step: the frame runs no FixedUpdate.
+		Engine.Frame(0.01f);
 		Assert.True(Engine.quitCalled);
 	}
 }

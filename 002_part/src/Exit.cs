@@ -7,7 +7,7 @@ public class @Exit : MonoBehaviour {
 	/// <summary>
 	/// Reads the "Escape" button, which must be defined in the Input Manager.
 	/// </summary>
-	public virtual void FixedUpdate () 
+	public virtual void Update () 
 	{
 		if ( Input.GetButtonDown("Escape") )
 			Application.Quit();

@@ -4,7 +4,7 @@ using UnityEngine;
 [RequireComponent(typeof(CharacterController))]
 public class @Title : MonoBehaviour {
 
-	public virtual void FixedUpdate () 
+	public virtual void Update () 
 	{
 		// Loads scene index 1, the first level after the title scene.
 		if ( Input.GetButtonDown("Enter") )

@@ -125,6 +125,7 @@ namespace UnityEngine
 		public static readonly List<GameObject> scene = new List<GameObject>();
 		internal static readonly List<Object> destroyed = new List<Object>();
 		public static bool quitCalled;
+		private static float fixedTime;
 
 		/// <summary>
 		/// Holds the key down for the next frame.
@@ -135,15 +136,20 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Advances the time, then calls Start once, FixedUpdate and Update on each script of the objects live
-		/// when the frame began; objects destroyed during it leave the scene at its end.
+		/// Advances the time, then calls Start once, FixedUpdate once for each fixed step of 0.02 s that the time
+		/// has passed, and Update on each script of the objects live when the frame began; objects destroyed
+		/// during it leave the scene at its end.
 		/// </summary>
 		public static void Frame(float deltaTime)
 		{
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
 			GameObject[] live = scene.ToArray();
-			foreach (string method in new[] { "Start", "FixedUpdate", "Update" })
+			List<string> methods = new List<string> { "Start" };
+			for (; fixedTime + 0.02f <= Time.time; fixedTime += 0.02f)
+				methods.Add("FixedUpdate");
+			methods.Add("Update");
+			foreach (string method in methods)
 				foreach (GameObject gameObject in live)
 					foreach (Component component in gameObject.components.ToArray())
 					{
@@ -172,6 +178,7 @@ namespace UnityEngine
 			Input.pressed.Clear();
 			quitCalled = false;
 			Time.time = 0;
+			fixedTime = 0;
 		}
 
 		private static void Call(MonoBehaviour script, string name)
