@@ -2,7 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 [RequireComponent(typeof(CharacterController))]
-public class @Exit : MonoBehaviour {
+public class Exit : MonoBehaviour {
 
 	/// <summary>
 	/// Reads the "Escape" button, which must be defined in the Input Manager.

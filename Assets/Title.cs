@@ -2,7 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 [RequireComponent(typeof(CharacterController))]
-public class @Title : MonoBehaviour {
+public class Title : MonoBehaviour {
 
 	public virtual void Update () 
 	{
