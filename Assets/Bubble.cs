@@ -18,10 +18,9 @@ public class Bubble : MonoBehaviour
 		if (transform.position.y > 20)
 	    {
 		    // Fades by 0.05 alpha per frame above 20, so the fade speed depends on the frame rate.
-		    Color stuff = new Color();
-		    stuff = renderer.material.color;
-		    stuff.a -= .05f;
-		    renderer.material.color = stuff;
+		    Color color = renderer.material.color;
+		    color.a -= .05f;
+		    renderer.material.color = color;
 	    }
 		if (transform.position.y > 24.5)
 			Destroy(gameObject);

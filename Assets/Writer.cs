@@ -19,10 +19,9 @@ public class Writer : MonoBehaviour
 		{
 			// Alpha drops 0.05 per frame, so the fade lasts about 20 frames before the alpha
 			// reaches 0.
-			Color stuff = new Color();
-			stuff = renderer.material.color;
-			stuff.a -= .05f;
-			renderer.material.color = stuff;
+			Color color = renderer.material.color;
+			color.a -= .05f;
+			renderer.material.color = color;
 		}
 		if (transform.position.y > 24.5)
 			Destroy(gameObject);
